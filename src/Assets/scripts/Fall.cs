@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class Fall : MonoBehaviour
+{
+	GameEnding Die;
+
+	float score;
+	public Movement movement;
+	bool  HasDied;
+	GameEnding ko;
+	public AudioSource ded;
+	public AudioSource fell;
+	StopMusic f;
+
+	void Start()
+	{
+		Die = FindObjectOfType<GameEnding>();
+		f = FindObjectOfType<StopMusic>();
+	}
+	
+    void Update()
+    {
+        if(transform.position.y <0.5f && !HasDied)
+    	{	
+    		HasDied = true;
+    		score = transform.position.x;
+    		movement.enabled = false;
+    		Time.timeScale = 0.5f;
+    		fell.Play();
+    		f.F("ded");
+    		Die.Starting(score);
+            
+    	}
+
+    }
+    
+    public void HasDiedcheck()
+    {
+    	ded.Play();
+    	HasDied = true;
+    	score = transform.position.x;
+    	f.F("ded");
+    	ko = FindObjectOfType<GameEnding>();
+    	ko.Starting(score);
+    }
+
+}

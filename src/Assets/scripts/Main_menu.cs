@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Main_menu : MonoBehaviour
+{
+    Movement movement;
+    public void MainMenu(){
+        movement = FindObjectOfType<Movement>();
+        SceneManager.LoadScene("Menu");
+        
+    }
+}

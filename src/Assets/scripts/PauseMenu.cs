@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Pause : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

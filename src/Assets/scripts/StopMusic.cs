@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class StopMusic : MonoBehaviour
+{
+    public AudioSource Level;
+    public void F(string input)
+    {
+       if (input == "ded")
+        {
+            Level.Stop();
+        }
+        else if (input == "pause")
+        {
+            Level.Pause();
+        }
+        else if (input == "resume")
+        {
+            Level.Play();
+        }
+    }
+}

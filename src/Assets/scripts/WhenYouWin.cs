@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class WinCinematic : MonoBehaviour
+{
+	float force = 0.1f;
+	bool haswon;
+	public Rigidbody rb;
+   
+
+    public void OnWinningCinematic()
+    {	
+    		haswon = true;
+    		
+    }
+    void Update()
+    {
+    	if (haswon == true)
+    	{
+    		rb.AddForce(-force, 0, 0) ;
+    		
+    	}
+    }
+    
+}
