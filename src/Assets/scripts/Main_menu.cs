@@ -7,6 +7,7 @@ public class Main_menu : MonoBehaviour
     public void MainMenu(){
         movement = FindObjectOfType<Movement>();
         SceneManager.LoadScene("Menu");
+        Time.timeScale = 1f;
         
     }
 }
