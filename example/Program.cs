@@ -59,7 +59,7 @@ public static class Host
 					state.Add(o.name + " " + o.transform.position);
 				else if (c is Text { enabled: true } text)
 					state.Add($"{o.name} \"{text.text}\"");
-				else if (c is Image or Button or Animation && ((Behaviour)c).enabled)
+				else if (c is Image or Button && ((Behaviour)c).enabled || c is Animation { enabled: true, isPlaying: true })
 					state.Add(o.name);
 				else if (c is AudioSource { isPlaying: true })
 					state.Add(o.name + " plays");

@@ -36,8 +36,10 @@ public class Jobs
 
 	static void Dead(string state, string sound)
 	{
-		Assert.Matches($"^Level01 \\| timeScale 0.5 \\| cursor hidden \\| MovingPart .* {sound} plays \\| Camera .* \\| Panel \\| You Died \"You Died\" \\| Score: \"Score:\" \\| FinalScore \"{Get("Player").position.x:0}\"", state);
+		Assert.Matches($"^Level01 \\| timeScale 0.5 \\| cursor hidden \\| MovingPart [^|]*\\| Player [^|]*\\| {sound} plays \\| Camera [^|]*\\| Panel \\| You Died \"You Died\" \\| Score: \"Score:\" \\| FinalScore \"{Get("Player").position.x:0}\"", state);
+		var speed = Body.velocity.x;
 		Assert.StartsWith("Level01 | timeScale 0.5", Play("run 140"));
+		Assert.Equal(speed, Body.velocity.x);
 		Assert.StartsWith("Level01 | timeScale 1 | cursor hidden | Music plays", Play("run 20"));
 	}
 
@@ -101,6 +103,7 @@ public class Jobs
 		Play("click play", "run 50");
 		var speed = Body.velocity.x + 0.4f;
 		Assert.Contains("timeScale 0 | cursor shown | MovingPart (200.00, 1.00, 2.85) | Player (10.61, 1.00, 0.00) | Fade | Paused \"Paused\" | ExitImage | menu | Main Menu \"Main Menu\" | Camera", Play("esc", "run 10"));
+		Assert.Equal(0, Body.velocity.x);
 		Assert.Contains("timeScale 1 | cursor hidden | Music plays | MovingPart (200.00, 1.00, 2.85) | Player (10.61, 1.00, 0.00) | Score \"11\" | Camera", Play("esc"));
 		Assert.Equal(speed, Body.velocity.x, 3);
 	}
@@ -113,7 +116,12 @@ public class Jobs
 	public void ObstacleDeath9() => Dead(Die(Play("click play")), "ded");
 
 	[Fact]
-	public void FallDeath10() => Dead(Die(Play("click play", "run 30 a")), "fell");
+	public void FallDeath10()
+	{
+		var state = Die(Play("click play", "run 30 a"));
+		Assert.InRange(Get("Player").position.y, 0, 0.5f);
+		Dead(state, "fell");
+	}
 
 	[Fact]
 	public void Ramp11()
@@ -134,8 +142,10 @@ public class Jobs
 		Engine.Open(level);
 		Get("Player").position = new Vector3(295, 1, 0);
 		Body.velocity = new Vector3(100, 0, 0);
-		Assert.Matches($"^{level} \\| timeScale 0.5 \\| cursor hidden \\| Music plays \\| MovingPart .*0\\) \\| Camera .* \\| Panel \\| Complete \"Complete\" \\| PanelWhite \\| WinCinematic", Play("run 5"));
+		Assert.Matches($"^{level} \\| timeScale 0.5 \\| cursor hidden \\| Music plays \\| MovingPart [^|]*\\| Player [^|]*\\| Camera [^|]*\\| Panel \\| Complete \"Complete\" \\| PanelWhite \\| WinCinematic", Play("run 5"));
+		var speed = Body.velocity.x;
 		Assert.Contains("WinCinematic (299.8", Play("run 190"));
+		Assert.Equal(speed, Body.velocity.x);
 		Assert.StartsWith(next + " | timeScale 1", Play("run 20"));
 	}
 
