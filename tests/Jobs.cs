@@ -153,7 +153,7 @@ public class Jobs
 	public void MovingPart13()
 	{
 		Play("click play");
-		var z = Enumerable.Range(0, 200).Select(i => Host.Do("run 1") == "" ? 0 : Get("MovingPart").position.z).ToList();
+		var z = Enumerable.Range(0, 200).Select(i => { Host.Do("run 1"); return Get("MovingPart").position.z; }).ToList();
 		var low = z.IndexOf(z.Min());
 		Assert.InRange(z[low], -4, -3.5f);
 		Assert.InRange(z.Take(low).Max(), 3.5f, 4);
