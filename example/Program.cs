@@ -86,10 +86,10 @@ public static class Host
 		return o;
 	}
 
-	static Rigidbody Body(GameObject o, bool gravity = false)
+	static Rigidbody Body(GameObject o) // one that gravity leaves alone
 	{
 		var rb = o.AddComponent<Rigidbody>();
-		rb.useGravity = gravity;
+		rb.useGravity = false;
 		return rb;
 	}
 
@@ -135,7 +135,7 @@ public static class Host
 		var collision = player.AddComponent<PlayerCollision>();
 		player.AddComponent<Ending>();
 		var score = Add<Text>("Score");
-		movement.rb = Body(player, true);
+		movement.rb = player.AddComponent<Rigidbody>();
 		movement.Fade = Add<Image>("Fade", false);
 		movement.score = score;
 		movement.Paused = Add<Text>("Paused", false);
