@@ -102,10 +102,12 @@ public class Jobs
 	{
 		Play("click play", "run 50");
 		var speed = Body.velocity.x + 0.4f;
-		Assert.Contains("timeScale 0 | cursor shown | MovingPart (200.00, 1.00, 2.85) | Player (10.61, 1.00, 0.00) | Fade | Paused \"Paused\" | ExitImage | menu | Main Menu \"Main Menu\" | Camera", Play("esc", "run 10"));
+		Assert.Contains("timeScale 0 | cursor shown | MovingPart (200.00, 1.00, 2.75) | Player (10.61, 1.00, 0.00) | Fade | Paused \"Paused\" | ExitImage | menu | Main Menu \"Main Menu\" | Camera", Play("esc", "run 150"));
 		Assert.Equal(0, Body.velocity.x);
-		Assert.Contains("timeScale 1 | cursor hidden | Music plays | MovingPart (200.00, 1.00, 2.85) | Player (10.61, 1.00, 0.00) | Score \"11\" | Camera", Play("esc"));
+		Assert.Contains("timeScale 1 | cursor hidden | Music plays | MovingPart (200.00, 1.00, 2.75) | Player (10.61, 1.00, 0.00) | Score \"11\" | Camera", Play("esc"));
 		Assert.Equal(speed, Body.velocity.x, 3);
+		Play("run 50");
+		Assert.InRange(Get("MovingPart").position.z, -4, 4);
 	}
 
 	[Fact]

@@ -6,7 +6,7 @@ public class Cinematic : MonoBehaviour
 	public bool switched;
 	public AudioSource music;
 	float force = 0.1f;
-    void Update()
+    void FixedUpdate()
     {
     	rb.AddForce(force, 0, 0);
         if (transform.position.x > 900f)

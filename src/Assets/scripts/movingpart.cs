@@ -4,7 +4,7 @@ public class movingpart : MonoBehaviour
 {	
 	bool side= true;
 	public Rigidbody rb;
-    void Update()
+    void FixedUpdate()
     {	
     	if(transform.position.z < 4f && side == true){
     		if(transform.position.z > 3.5 && transform.position.z < 4f){

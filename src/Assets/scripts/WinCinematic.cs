@@ -12,7 +12,7 @@ public class WinCinematic : MonoBehaviour
     		haswon = true;
     		
     }
-    void Update()
+    void FixedUpdate()
     {
     	if (haswon == true)
     	{
