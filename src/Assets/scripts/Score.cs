@@ -9,6 +9,6 @@ public class Score : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        text.text = playerpos.transform.position.x.ToString("0");
+        text.text = playerpos.position.x.ToString("0");
     }
 }
