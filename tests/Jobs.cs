@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/jobs.md (numbered), played through example/'s scenes and commands, then the rules.
+// One test a job of shared/jobs.md, played through example/'s scenes and commands, then the rules.
 public class Jobs
 {
 	public Jobs()
@@ -44,7 +44,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Menu1()
+	public void Menu()
 	{
 		Assert.StartsWith("Menu | timeScale 1 | cursor shown | Cinematic (-10.50, 2.45, 0.00) | Music plays", Host.State());
 		Assert.Contains("Cinematic (-10.30", Play("run 100"));
@@ -53,14 +53,14 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Play2()
+	public void PlayButton()
 	{
 		Time.timeScale = 0;
 		Assert.StartsWith("Level01 | timeScale 1 | cursor hidden | Music plays", Play("click play"));
 	}
 
 	[Fact]
-	public void Quit3()
+	public void Quit()
 	{
 		var output = new System.IO.StringWriter();
 		System.Console.SetOut(output);
@@ -74,7 +74,7 @@ public class Jobs
 	[InlineData("Level02", 15)]
 	[InlineData("Level03", 20)]
 	[InlineData("Level04", 10)]
-	public void AutoRun4(string level, float force)
+	public void AutoRun(string level, float force)
 	{
 		Engine.Open(level);
 		Play("run 1");
@@ -85,7 +85,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Steer5()
+	public void Steer()
 	{
 		Play("click play", "run 10 a");
 		Assert.True(Body.velocity.z > 0);
@@ -94,11 +94,11 @@ public class Jobs
 	}
 
 	[Fact]
-	public void HudAndCamera6() =>
+	public void HudAndCamera() =>
 		Assert.Contains("Player (13.69, 1.00, 0.00) | Score \"14\" | Camera (9.19, 2.00, 0.00)", Play("click play", "run 58"));
 
 	[Fact]
-	public void Pause7()
+	public void Pause()
 	{
 		Play("click play", "run 50");
 		var speed = Body.velocity.x + 0.4f;
@@ -111,14 +111,14 @@ public class Jobs
 	}
 
 	[Fact]
-	public void PauseToMenu8() =>
+	public void PauseToMenu() =>
 		Assert.StartsWith("Menu | timeScale 1 | cursor shown | Cinematic (-10.30", Play("click play", "esc", "click menu", "run 100"));
 
 	[Fact]
-	public void ObstacleDeath9() => Dead(Die(Play("click play")), "ded");
+	public void ObstacleDeath() => Dead(Die(Play("click play")), "ded");
 
 	[Fact]
-	public void FallDeath10()
+	public void FallDeath()
 	{
 		var state = Die(Play("click play", "run 30 a"));
 		Assert.InRange(Get("Player").position.y, 0, 0.5f);
@@ -126,7 +126,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Ramp11()
+	public void Ramp()
 	{
 		Play("click play");
 		Get("Player").rotation = Quaternion.Euler(new Vector3(10, 20, 30));
@@ -139,7 +139,7 @@ public class Jobs
 	[InlineData("Level02", "Level03")]
 	[InlineData("Level03", "Level04")]
 	[InlineData("Level04", "Menu")]
-	public void LevelComplete12(string level, string next)
+	public void LevelComplete(string level, string next)
 	{
 		Engine.Open(level);
 		Get("Player").position = new Vector3(295, 1, 0);
@@ -152,7 +152,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void MovingPart13()
+	public void MovingPart()
 	{
 		Play("click play");
 		var z = Enumerable.Range(0, 200).Select(i => { Host.Do("run 1"); return Get("MovingPart").position.z; }).ToList();
@@ -163,7 +163,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Cursor14()
+	public void Cursor()
 	{
 		Engine.Open("Level04");
 		Assert.False(UnityEngine.Cursor.visible);
