@@ -12,12 +12,12 @@ public class Fall : MonoBehaviour
 	GameEnding ko;
 	public AudioSource ded;
 	public AudioSource fell;
-	StopMusic f;
+	StopMusic music;
 
 	void Start()
 	{
 		Die = FindObjectOfType<GameEnding>();
-		f = FindObjectOfType<StopMusic>();
+		music = FindObjectOfType<StopMusic>();
 	}
 	
     void Update()
@@ -29,7 +29,7 @@ public class Fall : MonoBehaviour
     		movement.enabled = false;
     		Time.timeScale = 0.5f;
     		fell.Play();
-    		f.F("ded");
+    		music.Control("ded");
     		Die.Starting(score);
             
     	}
@@ -41,7 +41,7 @@ public class Fall : MonoBehaviour
     	ded.Play();
     	HasDied = true;
     	score = transform.position.x;
-    	f.F("ded");
+    	music.Control("ded");
     	ko = FindObjectOfType<GameEnding>();
     	ko.Starting(score);
     }

@@ -11,7 +11,7 @@ public class Movement : MonoBehaviour
     public Image Exit;
     public Button exit;
     public Text ExiT;
-    StopMusic f;
+    StopMusic music;
 
     float fwdforce = 20f;
     float latforce = 30f;
@@ -64,8 +64,8 @@ public class Movement : MonoBehaviour
     			IsPaused = true;
                 savevelocity = rb.velocity;
                 rb.velocity = new Vector3(0, 0, 0); //holds the player still
-                f = FindObjectOfType<StopMusic>();
-                f.F("pause"); // pauses the music
+                music = FindObjectOfType<StopMusic>();
+                music.Control("pause"); // pauses the music
     		}
     		else if (IsPaused == true){ // removes all the elements and resumes the game
     			
@@ -79,8 +79,8 @@ public class Movement : MonoBehaviour
                 Time.timeScale = 1;
     			IsPaused = false;
                 rb.velocity = savevelocity;
-                f = FindObjectOfType<StopMusic>();
-                f.F("resume"); // resumes the music
+                music = FindObjectOfType<StopMusic>();
+                music.Control("resume"); // resumes the music
     		}
     	}
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class StopMusic : MonoBehaviour
 {
     public AudioSource Level;
-    public void F(string input)
+    public void Control(string input)
     {
        if (input == "ded")
         {
